@@ -1,7 +1,5 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Zenlelio.WELVIREL.PiWeb.ApiInternal;
-using Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.PiWebServerSpecific;
 
 
 namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.DataSources

@@ -509,7 +509,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 		/// </summary>
 		private static bool EvalComparisonOperation<T>(ComparisonOperation operation, T leftValue, IEnumerable<T> rightValues)
 		{
-			if (operation == ComparisonOperation.Contains)
+			if (operation == ComparisonOperation.In)
 			{
 				return rightValues.Contains(leftValue);
 			}
@@ -518,22 +518,22 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 
 			switch (operation)
 			{
-				case ComparisonOperation.Equals:
+				case ComparisonOperation.Equal:
 					return value == 0;
 
-				case ComparisonOperation.NotEquals:
+				case ComparisonOperation.NotEqual:
 					return value != 0;
 
 				case ComparisonOperation.Greater:
 					return value > 0;
 
-				case ComparisonOperation.GreaterEquals:
+				case ComparisonOperation.GreaterEqual:
 					return value >= 0;
 
 				case ComparisonOperation.Less:
 					return value < 0;
 
-				case ComparisonOperation.LessEquals:
+				case ComparisonOperation.LessEqual:
 					return value <= 0;
 
 				default:
@@ -546,12 +546,12 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 		/// </summary>
 		private static bool EvalStringComparisonOperation(StringComparisonOperation operation, string leftValue, IEnumerable<string> rightValues, Regex rhsRegex)
 		{
-			if (operation == StringComparisonOperation.Contains)
+			if (operation == StringComparisonOperation.In)
 			{
 				return rightValues.Contains(leftValue, StringComparer.Ordinal);
 			}
 
-			if (operation == StringComparisonOperation.IsLike)
+			if (operation == StringComparisonOperation.Matches)
 			{
 				// With no regex, IsLike matches only a null field.
 				if (rhsRegex == null)
@@ -570,22 +570,22 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 
 			switch (operation)
 			{
-				case StringComparisonOperation.Equals:
+				case StringComparisonOperation.Equal:
 					return value == 0;
 
-				case StringComparisonOperation.NotEquals:
+				case StringComparisonOperation.NotEqual:
 					return value != 0;
 
 				case StringComparisonOperation.Greater:
 					return value > 0;
 
-				case StringComparisonOperation.GreaterEquals:
+				case StringComparisonOperation.GreaterEqual:
 					return value >= 0;
 
 				case StringComparisonOperation.Less:
 					return value < 0;
 
-				case StringComparisonOperation.LessEquals:
+				case StringComparisonOperation.LessEqual:
 					return value <= 0;
 
 				default:
@@ -599,7 +599,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 		/// </summary>
 		private static bool EvalEqualityOperation<T>(EqualityOperation operation, T leftValue, IEnumerable<T> rightValues)
 		{
-			if (operation == EqualityOperation.Contains)
+			if (operation == EqualityOperation.In)
 			{
 				return rightValues.Contains(leftValue);
 			}
@@ -608,10 +608,10 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 
 			switch (operation)
 			{
-				case EqualityOperation.Equals:
+				case EqualityOperation.Equal:
 					return value == 0;
 
-				case EqualityOperation.NotEquals:
+				case EqualityOperation.NotEqual:
 					return value != 0;
 
 				default:
@@ -623,8 +623,8 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 		{
 			switch (operation)
 			{
-				case AnyEqualityOperation.Any:
-				case AnyEqualityOperation.None:
+				case AnyEqualityOperation.Equal:
+				case AnyEqualityOperation.In:
 					return rightValues.ContainsAny(leftValues);
 
 				default:

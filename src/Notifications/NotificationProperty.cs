@@ -27,7 +27,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications
                 case double _:
                     DataType = NotificationService.NotificationPropertyDataType.Float;
                     break;
-                case DateTime date:
+                case System.DateTime date:
                     DataType = NotificationService.NotificationPropertyDataType.DateTime;
                     // A DateTime is stored as a truncated DateTimeOffset, so GetDatetimeValue can
                     // always cast to DateTimeOffset.

@@ -40,9 +40,8 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.AlarmRuleDefiniti
                     return Bool(b);
 
                 case long l:
-                    // Only the upper bound is checked, so a long below int.MinValue is truncated
-                    // by the cast instead of rejected.
-                    if (l > int.MaxValue)
+                    // A long outside the int range is rejected rather than truncated by the cast.
+                    if (l > int.MaxValue || l < int.MinValue)
                         throw new ArgumentException(string.Format("Long value is too large ({0})", l), nameof(value));
                     return Integer((int) l);
 

@@ -1,0 +1,9 @@
+namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Configuration
+{
+    /// <summary>
+    /// Limit configuration as read by <see cref="IConfigurationRepository"/>; the domain core only passes it on.
+    /// </summary>
+    public sealed class LimitsConfiguration
+    {
+    }
+}
