@@ -20,7 +20,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
         /// that describes the error.
         /// </summary>
         /// <param name="message">The message describing the error.</param>
-        public EvaluationException(string message) : base(FormatMessage(message, null))
+        public EvaluationException(string message) : base(message)
         {
         }
 
@@ -30,7 +30,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
         /// </summary>
         /// <param name="message">The message describing the error.</param>
         /// <param name="location">The location where the error occurred.</param>
-        public EvaluationException(string message, Location location) : base(FormatMessage(message, location))
+        public EvaluationException(string message, Location location) : base(message, location)
         {
             // The base constructor also sets Location; it is set again here as well.
             this.Location = location;
@@ -42,7 +42,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
         /// </summary>
         /// <param name="message">The message describing the error.</param>
         /// <param name="innerException">The exception that caused this exception to be thrown.</param>
-        public EvaluationException(string message, Exception innerException) : base(FormatMessage(message, null), innerException)
+        public EvaluationException(string message, Exception innerException) : base(message, innerException)
         {
         }
 
@@ -53,7 +53,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
         /// <param name="message">The message describing the error.</param>
         /// <param name="location">The location where the error occurred.</param>
         /// <param name="innerException">The exception that caused this exception to be thrown.</param>
-        public EvaluationException(string message, Location location, Exception innerException) : base(FormatMessage(message, location), innerException)
+        public EvaluationException(string message, Location location, Exception innerException) : base(message, location, innerException)
         {
             // The location is both folded into the formatted message and kept as a property for
             // callers that need the position itself.

@@ -286,7 +286,8 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
             var token = GetCurrentToken();
             switch (token.Kind)
             {
-                case SyntaxKind.NumericLiteralToken:
+                case SyntaxKind.IntegerLiteralToken:
+                case SyntaxKind.DoubleLiteralToken:
                 case SyntaxKind.StringLiteralToken:
                 case SyntaxKind.FalseKeyword:
                 case SyntaxKind.TrueKeyword:

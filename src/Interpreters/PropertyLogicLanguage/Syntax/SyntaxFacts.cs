@@ -24,7 +24,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 				return true;
 			}
 
-			if (kind >= SyntaxKind.NumericLiteralToken && kind <= SyntaxKind.TrueLiteralToken)
+			if (kind >= SyntaxKind.IntegerLiteralToken && kind <= SyntaxKind.StringLiteralToken)
 			{
 				return true;
 			}
@@ -63,7 +63,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 				return true;
 			}
 
-			if (kind >= SyntaxKind.NumericLiteralToken && kind <= SyntaxKind.TrueLiteralToken)
+			if (kind >= SyntaxKind.IntegerLiteralToken && kind <= SyntaxKind.StringLiteralToken)
 			{
 				return true;
 			}
@@ -83,9 +83,9 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 		/// <returns>Returns <c>true</c> if the kind is a tivia, otherwise <c>false</c></returns>
 		public static bool IsTrivia(SyntaxKind kind)
 		{
-			// Only the comment kinds count as trivia here; the result depends on the enum order
-			// between SingleLineCommentTrivia and MultiLineCommentTrivia.
-			return kind >= SyntaxKind.SingleLineCommentTrivia && kind <= SyntaxKind.MultiLineCommentTrivia;
+			// Line ends and whitespace count as trivia; the result depends on the enum order
+			// between EndOfLineTrivia and WhitespaceTrivia.
+			return kind >= SyntaxKind.EndOfLineTrivia && kind <= SyntaxKind.WhitespaceTrivia;
 		}
 
 		/// <summary>
@@ -134,9 +134,9 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 		/// <returns>Returns <c>true</c> if the kind is a literal token kind, otherwise <c>false</c></returns>
 		public static bool IsLiteralToken(SyntaxKind kind)
 		{
-			// Also accepts the range from NullLiteralExpression to FalseLiteralExpression, so some
-			// expression kinds pass as literal tokens as well.
-			return (kind >= SyntaxKind.NumericLiteralToken && kind <= SyntaxKind.TrueLiteralToken) || (kind >= SyntaxKind.NullLiteralExpression && kind <= SyntaxKind.FalseLiteralExpression);
+			// Also accepts the range from NullKeyword to FalseKeyword, so the keywords null, true
+			// and false pass as literal tokens as well.
+			return (kind >= SyntaxKind.IntegerLiteralToken && kind <= SyntaxKind.StringLiteralToken) || (kind >= SyntaxKind.NullKeyword && kind <= SyntaxKind.FalseKeyword);
 		}
 	}
 }
