@@ -336,7 +336,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 			CheckAnyQualifier( expressionTree, locationTracker, FilterProperty.Parts );
 			var operation = ExtractAnyEqualityOperation( expressionTree, locationTracker, FilterProperty.Parts );
 
-			if(operation == AnyEqualityOperation.AnyIn)
+			if(operation == AnyEqualityOperation.In)
 				return new PartsCondition( ExtractCompareValues( expressionTree.ValueExpression, ConvertToUuid, FilterProperty.Parts, operation.ToString( ), locationTracker ) );
 
 			var value = ExtractCompareValue( expressionTree.ValueExpression, ConvertToUuid, FilterProperty.Parts, operation.ToString( ), locationTracker );
@@ -349,7 +349,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 			CheckAnyQualifier( expressionTree, locationTracker, FilterProperty.Characteristics );
 			var operation = ExtractAnyEqualityOperation( expressionTree, locationTracker, FilterProperty.Characteristics );
 
-			if(operation == AnyEqualityOperation.AnyIn)
+			if(operation == AnyEqualityOperation.In)
 				return new CharacteristicsCondition( ExtractCompareValues( expressionTree.ValueExpression, ConvertToUuid, FilterProperty.Characteristics, operation.ToString( ), locationTracker ) );
 
 			var value = ExtractCompareValue( expressionTree.ValueExpression, ConvertToUuid, FilterProperty.Characteristics, operation.ToString( ), locationTracker );
@@ -362,7 +362,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 			CheckAnyQualifier( expressionTree, locationTracker, FilterProperty.Measurements );
 			var operation = ExtractAnyEqualityOperation( expressionTree, locationTracker, FilterProperty.Measurements );
 
-			if(operation == AnyEqualityOperation.AnyIn)
+			if(operation == AnyEqualityOperation.In)
 				return new MeasurementsCondition( ExtractCompareValues( expressionTree.ValueExpression, ConvertToUuid, FilterProperty.Measurements, operation.ToString( ), locationTracker ) );
 
 			var value = ExtractCompareValue( expressionTree.ValueExpression, ConvertToUuid, FilterProperty.Measurements, operation.ToString( ), locationTracker );
@@ -637,7 +637,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 				// Unspecified exactly when neither 'Z' nor an offset is present. So
 				// '2008-06-12T18:45:15' is rejected here, while '2008-06-12T18:45:15Z' (Utc) and
 				// '...+07:00' (Local) pass.
-				if(_Settings.EnforceTimezoneSpecifier && ( !DateTime.TryParse( value, CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTime ) || dateTime.Kind == DateTimeKind.Unspecified ))
+				if(_Settings.EnforceTimezoneSpecifier && ( !System.DateTime.TryParse( value, CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTime ) || dateTime.Kind == DateTimeKind.Unspecified ))
 				{
 					throw new ConversionException( $"Value '{value}' is missing a timezone specifier. Example values: '2008-06-12T18:45:15.0000000+07:00', '2008-06-12T18:45:15.0000000Z'", location );
 				}

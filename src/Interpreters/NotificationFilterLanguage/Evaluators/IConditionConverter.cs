@@ -1,5 +1,5 @@
 using Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.NotificationFilterLanguage.Syntax;
-using NotificationFilter = Zenlelio.WELVIREL.PiWeb.Api.Common.StandardInterfaces.NotificationService.NotificationFilter;
+using NotificationFilter = NotificationService.NotificationFilter;
 
 namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.NotificationFilterLanguage.Evaluators
 {

@@ -13,7 +13,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
         {
             switch (property)
             {
-                case FilterProperty.NotificationId:
+                case FilterProperty.Uuid:
                     return PropertyKind.Uuid;
 
                 case FilterProperty.ReadState:
@@ -22,27 +22,27 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
                 case FilterProperty.MarkState:
                     return PropertyKind.MarkState;
 
-                // Unlike NotificationId, this id may be absent.
-                case FilterProperty.RootGuid:
+                // Unlike Uuid, this id may be absent.
+                case FilterProperty.Rule:
                     return PropertyKind.OptionalUuid;
 
-                case FilterProperty.ContextType:
-                case FilterProperty.TargetType:
+                case FilterProperty.Type:
+                case FilterProperty.Source:
                 case FilterProperty.Subject:
-                case FilterProperty.Body:
+                case FilterProperty.Message:
                     return PropertyKind.String;
 
                 case FilterProperty.Priority:
                     return PropertyKind.Priority;
 
-                case FilterProperty.ReadTime:
-                case FilterProperty.ValidityTime:
+                case FilterProperty.Created:
+                case FilterProperty.SyncTimestamp:
                     return PropertyKind.DateTime;
 
                 // These three properties hold several ids each.
-                case FilterProperty.Tag:
-                case FilterProperty.TargetGuid:
-                case FilterProperty.ContextGuid:
+                case FilterProperty.Parts:
+                case FilterProperty.Characteristics:
+                case FilterProperty.Measurements:
                     return PropertyKind.UuidList;
 
                 // A new FilterProperty member without a case here throws at runtime rather than
