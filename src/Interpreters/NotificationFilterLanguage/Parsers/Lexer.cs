@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Common.Syntax;
 using Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Common.Syntax.Diagnostics;
 using Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Common.Text;
 using Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.NotificationFilterLanguage.Syntax;
@@ -115,37 +114,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
         /// </summary>
         private Common.Syntax.SyntaxNode LexTrivia(bool isTrailing)
         {
-            var trivia = new List<Common.Syntax.SyntaxNode>();
-
-            while (true)
-            {
-                _Window.Start();
-                var character = _Window.PeekChar();
-
-                if (CharacterFacts.IsWhitespace(character))
-                {
-                    while (CharacterFacts.IsWhitespace(_Window.PeekChar()))
-                    {
-                        _Window.AdvanceChar();
-                    }
-
-                    trivia.Add(Token.CreateTrivia(SyntaxKind.WhitespaceTrivia, _Window.GetText()));
-                }
-                else if (CharacterFacts.IsNewLine(character))
-                {
-                    _Window.AdvanceChar(character == '\r' && _Window.PeekChar(1) == '\n' ? 2 : 1);
-                    trivia.Add(Token.CreateTrivia(SyntaxKind.EndOfLineTrivia, _Window.GetText()));
-
-                    if (isTrailing)
-                        break;
-                }
-                else
-                {
-                    break;
-                }
-            }
-
-            return SyntaxList.CreateList(trivia);
+            return TriviaScanner.Scan(_Window, isTrailing, (text, isEndOfLine) => Token.CreateTrivia(isEndOfLine ? SyntaxKind.EndOfLineTrivia : SyntaxKind.WhitespaceTrivia, text));
         }
     }
 }
