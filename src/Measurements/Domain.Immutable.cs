@@ -503,7 +503,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 		}
 
 		/// <summary>
-		/// Contains tests membership in the compare values. Every other operation uses only the
+		/// In tests membership in the compare values. Every other operation uses only the
 		/// first compare value, so an empty set throws InvalidOperationException from First. T must
 		/// be comparable through Comparer&lt;T&gt;.Default.
 		/// </summary>
@@ -553,7 +553,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 
 			if (operation == StringComparisonOperation.Matches)
 			{
-				// With no regex, IsLike matches only a null field.
+				// With no regex, Matches accepts only a null field.
 				if (rhsRegex == null)
 				{
 					return leftValue == null;
@@ -594,7 +594,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Fil
 		}
 
 		/// <summary>
-		/// Only Contains, Equals and NotEquals are accepted. Ordering operations fall through to
+		/// Only In, Equal and NotEqual are accepted. Ordering operations fall through to
 		/// the exception.
 		/// </summary>
 		private static bool EvalEqualityOperation<T>(EqualityOperation operation, T leftValue, IEnumerable<T> rightValues)

@@ -148,6 +148,14 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Comm
             return SlotCount == 0 ? this : EnumerateNodes().LastOrDefault(node => node.SlotCount == 0);
         }
 
+        /// <summary>
+        /// What the debugger shows for a language's node: its kind and text.
+        /// </summary>
+        internal string GetDebuggerDisplay()
+        {
+            return KindText + " " + GetText();
+        }
+
         public virtual IEnumerable<DiagnosticInfo> GetDiagnostics()
         {
             return Enumerable.Empty<DiagnosticInfo>();

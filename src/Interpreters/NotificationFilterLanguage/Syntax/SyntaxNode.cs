@@ -5,7 +5,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 	/// <summary>
 	/// Describes the general type of the node
 	/// </summary>
-	[DebuggerDisplay("{KindText}")]
+	[DebuggerDisplay("{GetDebuggerDisplay(), nq}")]
 	public abstract class SyntaxNode : Common.Syntax.SyntaxNode
 	{
 		/// <summary>
