@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -26,9 +27,8 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.DataSources
 		/// <inheritdoc />
 		public Task Test( CancellationToken cancellationToken )
 		{
-			// The test completes with false instead of throwing, so callers see a failed
-			// connection test.
-			return Task.FromResult( false );
+			// The test faults, so callers awaiting it see a failed connection test.
+			return Task.FromException( new InvalidOperationException( "The data source is unknown." ) );
 		}
 
 		/// <inheritdoc />

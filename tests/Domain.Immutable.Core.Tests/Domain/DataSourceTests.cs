@@ -31,6 +31,7 @@ namespace Domain.Immutable.Core.Tests.Domain
             Assert.Same(UnknownDataSource.Instance, session.DataSource);
             Assert.Equal(DataSourceFeatureState.Unsupported, await session.Test(DataSourceFeature.Alarms));
             Assert.False(await session.HasFeature(DataSourceFeature.Notifications));
+            await Assert.ThrowsAsync<System.InvalidOperationException>(() => session.Test(CancellationToken.None));
             Assert.True(UnknownDataSource.Instance.HasFlag(DataSourceFlags.Unknown));
             Assert.False(UnknownDataSource.Instance.Equals(EmptyDataSource.Instance));
             Assert.Throws<System.ArgumentNullException>(() => ((IDataSource)null).HasFlag(DataSourceFlags.None));

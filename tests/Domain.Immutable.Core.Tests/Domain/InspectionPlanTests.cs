@@ -47,7 +47,7 @@ namespace Domain.Immutable.Core.Tests.Domain
             Assert.Equal("Bore/Dia", text.CharacteristicName);
             Assert.Equal("Engine", text.PartName);
 
-            Assert.Equal("bore dia", Characteristic(Part, Group).GetCharacteristicTextInformation("bore dia").CharacteristicName);
+            Assert.Equal("bore/dia", Characteristic(Part, Group).GetCharacteristicTextInformation("bore/dia").CharacteristicName);
             Assert.Equal("Dia", Characteristic(Part).GetCharacteristicTextInformation().CharacteristicName);
 
             var withoutPart = Characteristic();

@@ -17,8 +17,8 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 		private MemberExpression(SyntaxKind kind, Expression expression, Token operatorToken, Token identifierToken)
 			: base(kind)
 		{
-			// SlotCount is 4, but GetSlot returns children only for indexes 0 to 2.
-			this.SlotCount = 4;
+			// SlotCount agrees with the cases handled in GetSlot: expression, dot and identifier.
+			this.SlotCount = 3;
 
 			this.AdjustWidth(expression);
 			this.Expression = expression;

@@ -44,11 +44,11 @@ namespace Zenlelio.PiWeb.Shared.DomainImmutable.Core.InspectionPlan
             // The entry just above the characteristic; only a group there is prefixed, e.g. group
             // "Bore" and name "Dia" give "Bore/Dia".
             var pathElement = characteristicPath[characteristicPath.Count - 2];
-            // The prefix is skipped when the name already starts with the group name, ignoring
-            // case, so it is never added twice.
+            // The prefix is skipped when the name already starts with the group name and the
+            // separator, ignoring case, so it is never added twice.
             if (pathElement != null
                 && pathElement.Type == InspectionPlanEntity.Group
-                && !characteristicName.StartsWith(pathElement.Value, StringComparison.OrdinalIgnoreCase))
+                && !characteristicName.StartsWith(pathElement.Value + PathSeparator, StringComparison.OrdinalIgnoreCase))
             {
                 characteristicName = pathElement.Value + PathSeparator + characteristicName;
             }
