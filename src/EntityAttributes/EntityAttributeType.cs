@@ -6,27 +6,27 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.EntityAttributes
   public enum EntityAttributeType
   {
     /// <summary>
-    /// Sting value. Value stored in <see cref="EntityAttribute.StringValue"/>
+    /// String value. Value stored in <see cref="EntityAttribute.GetStringValue"/>
     /// </summary>
     String,
 
     /// <summary>
-    /// Integer value. Value stored in <see cref="EntityAttribute.IntegerValue"/>
+    /// Integer value. Value stored in <see cref="EntityAttribute.GetIntegerValue"/>
     /// </summary>
     Integer,
 
     /// <summary>
-    /// Double value. Value stored in <see cref="EntityAttribute.DoubleValue"/>
+    /// Double value. Value stored in <see cref="EntityAttribute.GetDoubleValue"/>
     /// </summary>
     Double,
 
     /// <summary>
-    /// Date value. Value stored in <see cref="EntityAttribute.DateTimeValue"/>
+    /// Date value. Value stored in <see cref="EntityAttribute.GetDateValue"/>
     /// </summary>
     Date,
 
     /// <summary>
-    /// Catalog entry index value. Value stored in <see cref="EntityAttribute.IntegerValue"/>
+    /// Catalog entry index value. Value stored in <see cref="EntityAttribute.GetIntegerValue"/>
     /// </summary>
     CatalogEntryIndex
   }

@@ -163,7 +163,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Comm
                 // SlotCount is capped at 255, while GetSlotCount reports the array's true length.
                 if (children < byte.MaxValue)
                 {
-                    SlotCount = (byte) children;
+                    SlotCount = children;
                 }
                 else
                 {

@@ -9,19 +9,19 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
   public interface IConditionConverter
   {
     /// <summary>
-    /// Converts a nfl expression to a <see cref="NotificationCondition"/> tree.
+    /// Converts a nfl expression to a <see cref="NotificationFilter.NotificationCondition"/> tree.
     /// </summary>
     /// <param name="expression">The nfl expression to convert.</param>
     /// <returns>Notification filter condition.</returns>
-    /// <exception cref="PropertyFilterLogicEvaluatorException">The expression could not be converted.</exception>
+    /// <exception cref="Exceptions.NFLException">The expression could not be converted.</exception>
     NotificationFilter.NotificationCondition Convert( string expression );
 
     /// <summary>
-    /// Converts a nfl expression tree to a <see cref="NotificationCondition"/> tree.
+    /// Converts a nfl expression tree to a <see cref="NotificationFilter.NotificationCondition"/> tree.
     /// </summary>
     /// <param name="expressionTree">The nfl expression tree to convert.</param>
     /// <returns>Notification filter condition.</returns>
-    /// <exception cref="PropertyFilterLogicEvaluatorException">The expression could not be converted.</exception>
+    /// <exception cref="Exceptions.NFLException">The expression could not be converted.</exception>
     NotificationFilter.NotificationCondition Convert( FullExpression expressionTree );
   }
 }

@@ -13,7 +13,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
         /// has already formatted the message.
         /// </summary>
         public ParserException(Location location)
-            : base((string)null, location)
+            : base(null, location)
         {
             Location = location ?? throw new ArgumentNullException(nameof(location));
         }

@@ -1,7 +1,7 @@
 namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Common.Syntax.Diagnostics
 {
   /// <summary>
-  /// Describes the severity level of a <see cref="Diagnostic"/>.
+  /// Describes the severity level of a <see cref="DiagnosticInfo"/>.
   /// </summary>
   public enum DiagnosticLevel
   {
