@@ -55,7 +55,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 return (bool) result;
             }
 
-            throw new EvaluationException($"Expression does not evaluate to a boolean value. Value was of type {GetTypeName(result)}.");
+            throw new EvaluationException(string.Format(Errors.ExpressionDoesNotEvaluateToTrue, GetTypeName(result)));
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '!' cannot be applied to a value of type {GetTypeName(operand)}.",
+                        throw new EvaluationException(string.Format(Errors.CannotApplyUnaryOperatorOnThisType, "!", GetTypeName(operand)),
                             operatorTokenLocation);
                     }
 
@@ -123,7 +123,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '-' cannot be applied to a value of type {GetTypeName(operand)}.",
+                        throw new EvaluationException(string.Format(Errors.CannotApplyUnaryOperatorOnThisType, "-", GetTypeName(operand)),
                             operatorTokenLocation);
                     }
             }
@@ -174,7 +174,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '<' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "<", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
 
                 case SyntaxKind.GreaterThanToken:
@@ -184,7 +184,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '>' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, ">", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
 
                 case SyntaxKind.BarBarToken:
@@ -197,7 +197,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '||' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "||", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -209,7 +209,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '&&' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "&&", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -221,7 +221,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '!=' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "!=", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -235,7 +235,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '==' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "==", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -247,7 +247,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '<=' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "<=", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -259,7 +259,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '>=' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, ">=", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -271,7 +271,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '+' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "+", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -283,7 +283,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '-' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "-", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -295,7 +295,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '*' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "*", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -309,7 +309,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '/' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "/", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -321,7 +321,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     }
                     catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
                     {
-                        throw new EvaluationException($"The operator '%' cannot be applied to values of type {GetTypeName(left)} and {GetTypeName(right)}.", operatorTokenLocation);
+                        throw new EvaluationException(string.Format(Errors.CannotApplyBinaryOperatorOnTheseTypes, "%", GetTypeName(left), GetTypeName(right)), operatorTokenLocation);
                     }
                 }
 
@@ -342,7 +342,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 var operatorTokenLocation = locationTracker.GetLocationAfterTrivia(indexExpression.LeftOperatorToken);
 
                 throw new EvaluationException(
-                    $"The operator '[]' cannot be applied to a value of type {GetTypeName(left)}.",
+                    string.Format(Errors.CannotGetIndexOnThisType, GetTypeName(left)),
                     operatorTokenLocation);
             }
 
@@ -356,7 +356,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
             {
                 var operatorTokenLocation = locationTracker.GetLocationAfterTrivia(indexExpression.RightValueToken);
 
-                throw new EvaluationException($"Cannot find key '{key}'.", operatorTokenLocation);
+                throw new EvaluationException(string.Format(Errors.KeyNotFound, key), operatorTokenLocation);
             }
 
             // Both the key and the closing bracket are consumed so the next location starts after
@@ -378,7 +378,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 var operatorTokenLocation = locationTracker.GetLocationAfterTrivia(memberExpression.OperatorToken);
 
                 throw new EvaluationException(
-                    $"The operator '.' cannot be applied to a value of type {GetTypeName(left)}.",
+                    string.Format(Errors.CannotGetMemberOnThisType, GetTypeName(left)),
                     operatorTokenLocation);
             }
 
@@ -390,7 +390,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
             {
                 var identifierLocation = locationTracker.GetLocationAfterTrivia(memberExpression.IdentifierToken);
 
-                throw new EvaluationException($"Cannot find property '{propertyName}'.",
+                throw new EvaluationException(string.Format(Errors.PropertyNotFound, propertyName),
                     identifierLocation);
             }
 
@@ -409,7 +409,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
             {
                 var identifierLocation = locationTracker.GetLocationAfterTrivia(value);
 
-                throw new EvaluationException($"Cannot find property '{value.ValueText}'.",
+                throw new EvaluationException(string.Format(Errors.PropertyNotFound, value.ValueText),
                     identifierLocation);
             }
 

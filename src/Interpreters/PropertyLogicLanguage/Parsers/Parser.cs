@@ -250,11 +250,11 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 var openParenLocation = _LocationTracker.GetLocationAfterTrivia(openParenToken);
                 if (openParenToken.Kind == SyntaxKind.EndOfFileToken)
                 {
-                    string errorMessage = string.Format("Unexpected end of input. Expected '('.");
+                    string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfOpenParenToken);
                     throw new ParserException(errorMessage, openParenLocation);
                 }
 
-                throw new ParserException(string.Format("Invalid token '{0}'. Expected '('.", openParenToken.Text), openParenLocation);
+                throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfOpenParenToken, openParenToken.Text), openParenLocation);
             }
 
             EatCurrentToken();
@@ -266,11 +266,11 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 var closeParenLocation = _LocationTracker.GetLocationAfterTrivia(closeParenToken);
                 if (closeParenToken.Kind == SyntaxKind.EndOfFileToken)
                 {
-                    string errorMessage = string.Format("Unexpected end of input. Expected ')'.");
+                    string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfCloseParenToken);
                     throw new ParserException(errorMessage, closeParenLocation);
                 }
 
-                throw new ParserException(string.Format("Invalid token '{0}'. Expected ')'.", closeParenToken.Text), closeParenLocation);
+                throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfCloseParenToken, closeParenToken.Text), closeParenLocation);
             }
 
             EatCurrentToken();
@@ -299,11 +299,11 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     var location = _LocationTracker.GetLocationAfterTrivia(token);
                     if (token.Kind == SyntaxKind.EndOfFileToken)
                     {
-                        string errorMessage = string.Format("Unexpected end of input. Expected a property, literal value or subexpression.");
+                        string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfValue);
                         throw new ParserException(errorMessage, location);
                     }
 
-                    throw new ParserException(string.Format("Invalid token '{0}'. Expected a property, literal value or subexpression.", token.Text), location);
+                    throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfValue, token.Text), location);
             }
         }
 
@@ -319,11 +319,11 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 var identifierLocation = _LocationTracker.GetLocationAfterTrivia(identifierToken);
                 if (identifierToken.Kind == SyntaxKind.EndOfFileToken)
                 {
-                    string errorMessage = string.Format("Unexpected end of input. Expected an identifier.");
+                    string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfIdentifierToken);
                     throw new ParserException(errorMessage, identifierLocation);
                 }
 
-                throw new ParserException(string.Format("Invalid token '{0}'. Expected an identifier. ", identifierToken.Text), identifierLocation);
+                throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfIdentifierToken, identifierToken.Text), identifierLocation);
             }
 
             EatCurrentToken();
@@ -340,11 +340,11 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                         var propertyIdentifierLocation = _LocationTracker.GetLocationAfterTrivia(propertyIdentifierToken);
                         if (propertyIdentifierToken.Kind == SyntaxKind.EndOfFileToken)
                         {
-                            string errorMessage = string.Format("Unexpected end of input. Expected an identifier.");
+                            string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfIdentifierToken);
                             throw new ParserException(errorMessage, propertyIdentifierLocation);
                         }
 
-                        throw new ParserException(string.Format("Invalid token '{0}'. Expected an identifier. ", propertyIdentifierToken.Text), propertyIdentifierLocation);
+                        throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfIdentifierToken, propertyIdentifierToken.Text), propertyIdentifierLocation);
                     }
 
                     EatCurrentToken();
@@ -363,11 +363,11 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                         var stringLocation = _LocationTracker.GetLocationAfterTrivia(stringToken);
                         if (stringToken.Kind == SyntaxKind.EndOfFileToken)
                         {
-                            string errorMessage = string.Format("Unexpected end of input. Expected a string literal.");
+                            string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfStringLiteralToken);
                             throw new ParserException(errorMessage, stringLocation);
                         }
 
-                        throw new ParserException(string.Format("Invalid token '{0}'. Expected a string literal.", stringToken.Text), stringLocation);
+                        throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfStringLiteralToken, stringToken.Text), stringLocation);
                     }
 
                     EatCurrentToken();
@@ -377,11 +377,11 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                         var closeBracketLocation = _LocationTracker.GetLocationAfterTrivia(closeBracketToken);
                         if (closeBracketToken.Kind == SyntaxKind.EndOfFileToken)
                         {
-                            string errorMessage = string.Format("Unexpected end of input. Expected ']'.");
+                            string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfClosingBracketToken);
                             throw new ParserException(errorMessage, closeBracketLocation);
                         }
 
-                        throw new ParserException(string.Format("Invalid token '{0}'. Expected ']'.", closeBracketToken.Text), closeBracketLocation);
+                        throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfClosingBracketToken, closeBracketToken.Text), closeBracketLocation);
                     }
 
                     EatCurrentToken();

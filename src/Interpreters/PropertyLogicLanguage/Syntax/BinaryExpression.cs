@@ -107,7 +107,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 					binaryExpressionKind = SyntaxKind.MemberExpression;
 					break;
 				default:
-					throw new ArgumentException($"This method can only be used to create binary expressions - {operatorToken.Kind} is not a binary operator token kind", nameof(operatorToken));
+					throw new ArgumentException(string.Format(Errors.ThisMethodCanOnlyBeUsedToCreateBinaryExpressions, operatorToken.Kind), nameof(operatorToken));
 			}
 
 			return new BinaryExpression(binaryExpressionKind, left, operatorToken, right);

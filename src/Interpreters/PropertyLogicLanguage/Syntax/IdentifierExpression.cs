@@ -45,7 +45,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 				return new IdentifierExpression(SyntaxKind.IdentifierExpression, identifierToken);
 			}
 
-			throw new ArgumentException($"This method can only be used to create identifier expressions - {identifierToken.Kind} is not an identifier token kind", nameof(identifierToken));
+			throw new ArgumentException(string.Format(Errors.ThisMethodCanOnlyBeUsedToCreateIdentifierExpressions, identifierToken.Kind), nameof(identifierToken));
 		}
 
 		/// <inheritdoc/>

@@ -70,19 +70,19 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 			// then a close bracket, and the first mismatch throws.
 			if (leftOperatorToken.Kind != SyntaxKind.OpenBracketToken)
 			{
-				throw new ArgumentException($"This method requires an open bracket as left token - {leftOperatorToken.Kind} is not an open bracket token kind", nameof(leftOperatorToken));
+				throw new ArgumentException(string.Format(Errors.ThisMethodRequiresAnOpenBracketAsLeftToken, leftOperatorToken.Kind), nameof(leftOperatorToken));
 			}
 
 			// Only a string literal is accepted between the brackets, so numeric indexes are
 			// rejected.
 			if (rightValueToken.Kind != SyntaxKind.StringLiteralToken)
 			{
-				throw new ArgumentException($"This method requires a string literal as value token - {rightValueToken.Kind} is not a string literal token kind", nameof(rightValueToken));
+				throw new ArgumentException(string.Format(Errors.ThisMethodRequiresAStringLiteralAsRightToken, rightValueToken.Kind), nameof(rightValueToken));
 			}
 
 			if (rightOperatorToken.Kind != SyntaxKind.CloseBracketToken)
 			{
-				throw new ArgumentException($"This method requires a close bracket as right token - {rightOperatorToken.Kind} is not a close bracket token kind", nameof(rightOperatorToken));
+				throw new ArgumentException(string.Format(Errors.ThisMethodRequiresACloseBracketAsRightToken, rightOperatorToken.Kind), nameof(rightOperatorToken));
 			}
 
 			// The left expression itself is not validated; only the three tokens are.

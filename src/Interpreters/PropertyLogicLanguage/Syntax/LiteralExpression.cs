@@ -40,7 +40,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 				return new LiteralExpression(SyntaxKind.LiteralExpression, literalToken);
 			}
 
-			throw new ArgumentException($"This method can only be used to create literal expressions - {literalToken.Kind} is not a literal token kind", nameof(literalToken));
+			throw new ArgumentException(string.Format(Errors.ThisMethodCanOnlyBeUsedToCreateLiteralExpressions, literalToken.Kind), nameof(literalToken));
 		}
 
 		/// <inheritdoc/>

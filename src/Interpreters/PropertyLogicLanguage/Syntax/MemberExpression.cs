@@ -57,12 +57,12 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 			// Requires the form expr.identifier: a dot token followed by an identifier token.
 			if (operatorToken.Kind != SyntaxKind.DotToken)
 			{
-				throw new ArgumentException($"This method requires a dot token - {operatorToken.Kind} is not a dot token kind", nameof(operatorToken));
+				throw new ArgumentException(string.Format(Errors.ThisMethodRequiresADotAsOperatorToken, operatorToken.Kind), nameof(operatorToken));
 			}
 
 			if (identifierToken.Kind != SyntaxKind.IdentifierToken)
 			{
-				throw new ArgumentException($"This method requires an identifier as value token - {identifierToken.Kind} is not an identifier token kind", nameof(identifierToken));
+				throw new ArgumentException(string.Format(Errors.ThisMethodRequiresAnIdentifierAsRightToken, identifierToken.Kind), nameof(identifierToken));
 			}
 
 			return new MemberExpression(SyntaxKind.MemberExpression, expression, operatorToken, identifierToken);

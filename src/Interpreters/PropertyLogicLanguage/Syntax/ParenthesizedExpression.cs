@@ -59,12 +59,12 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 			// as is.
 			if (openParenToken.Kind != SyntaxKind.OpenParenToken)
 			{
-				throw new ArgumentException($"This method requires an open parenthesis as left token - {openParenToken.Kind} is not an open parenthesis token kind", nameof(openParenToken));
+				throw new ArgumentException(string.Format(Errors.ThisMethodRequiresAnOpenParenAsLeftToken, openParenToken.Kind), nameof(openParenToken));
 			}
 
 			if (closeParenToken.Kind != SyntaxKind.CloseParenToken)
 			{
-				throw new ArgumentException($"This method requires a close parenthesis as right token - {closeParenToken.Kind} is not a close parenthesis token kind", nameof(closeParenToken));
+				throw new ArgumentException(string.Format(Errors.ThisMethodRequiresACloseParenAsRightToken, closeParenToken.Kind), nameof(closeParenToken));
 			}
 
 			return new ParenthesizedExpression(SyntaxKind.ParenthesizedExpression, openParenToken, expression, closeParenToken);

@@ -57,7 +57,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
 					kind = SyntaxKind.UnaryMinusExpression;
 					break;
 				default:
-					throw new ArgumentException($"This method can only be used to create prefix unary expressions - {operatorToken.Kind} is not a unary operator token kind", nameof(operatorToken));
+					throw new ArgumentException(string.Format(Errors.ThisMethodCanOnlyBeUsedToCreatePrefixUnaryExpressions, operatorToken.Kind), nameof(operatorToken));
 			}
 
 			return new PrefixUnaryExpression(kind, operatorToken, operand);
