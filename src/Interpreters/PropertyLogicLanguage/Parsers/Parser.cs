@@ -250,8 +250,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 var openParenLocation = _LocationTracker.GetLocationAfterTrivia(openParenToken);
                 if (openParenToken.Kind == SyntaxKind.EndOfFileToken)
                 {
-                    string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfOpenParenToken);
-                    throw new ParserException(errorMessage, openParenLocation);
+                    throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfOpenParenToken, openParenLocation);
                 }
 
                 throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfOpenParenToken, openParenToken.Text), openParenLocation);
@@ -266,8 +265,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 var closeParenLocation = _LocationTracker.GetLocationAfterTrivia(closeParenToken);
                 if (closeParenToken.Kind == SyntaxKind.EndOfFileToken)
                 {
-                    string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfCloseParenToken);
-                    throw new ParserException(errorMessage, closeParenLocation);
+                    throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfCloseParenToken, closeParenLocation);
                 }
 
                 throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfCloseParenToken, closeParenToken.Text), closeParenLocation);
@@ -299,8 +297,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                     var location = _LocationTracker.GetLocationAfterTrivia(token);
                     if (token.Kind == SyntaxKind.EndOfFileToken)
                     {
-                        string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfValue);
-                        throw new ParserException(errorMessage, location);
+                        throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfValue, location);
                     }
 
                     throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfValue, token.Text), location);
@@ -319,8 +316,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                 var identifierLocation = _LocationTracker.GetLocationAfterTrivia(identifierToken);
                 if (identifierToken.Kind == SyntaxKind.EndOfFileToken)
                 {
-                    string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfIdentifierToken);
-                    throw new ParserException(errorMessage, identifierLocation);
+                    throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfIdentifierToken, identifierLocation);
                 }
 
                 throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfIdentifierToken, identifierToken.Text), identifierLocation);
@@ -340,8 +336,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                         var propertyIdentifierLocation = _LocationTracker.GetLocationAfterTrivia(propertyIdentifierToken);
                         if (propertyIdentifierToken.Kind == SyntaxKind.EndOfFileToken)
                         {
-                            string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfIdentifierToken);
-                            throw new ParserException(errorMessage, propertyIdentifierLocation);
+                            throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfIdentifierToken, propertyIdentifierLocation);
                         }
 
                         throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfIdentifierToken, propertyIdentifierToken.Text), propertyIdentifierLocation);
@@ -363,8 +358,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                         var stringLocation = _LocationTracker.GetLocationAfterTrivia(stringToken);
                         if (stringToken.Kind == SyntaxKind.EndOfFileToken)
                         {
-                            string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfStringLiteralToken);
-                            throw new ParserException(errorMessage, stringLocation);
+                            throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfStringLiteralToken, stringLocation);
                         }
 
                         throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfStringLiteralToken, stringToken.Text), stringLocation);
@@ -377,8 +371,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Prop
                         var closeBracketLocation = _LocationTracker.GetLocationAfterTrivia(closeBracketToken);
                         if (closeBracketToken.Kind == SyntaxKind.EndOfFileToken)
                         {
-                            string errorMessage = string.Format(Errors.UnexpectedEndOfInputInPlaceOfClosingBracketToken);
-                            throw new ParserException(errorMessage, closeBracketLocation);
+                            throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfClosingBracketToken, closeBracketLocation);
                         }
 
                         throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfClosingBracketToken, closeBracketToken.Text), closeBracketLocation);
