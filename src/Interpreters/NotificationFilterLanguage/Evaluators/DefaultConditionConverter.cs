@@ -112,7 +112,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 			// and 'ReadState' both work. The error points just past any whitespace before the
 			// identifier.
 			if(!Enum.TryParse( expressionTree.Identifier.Text, true, out FilterProperty filterProperty ))
-				throw new ConversionException( $"Invalid property: '{identifierToken.Text}'.", locationTracker.GetLocationAfterTrivia( identifierToken ) );
+				throw new ConversionException( string.Format( Errors.UnknownPropertyName, identifierToken.Text ), locationTracker.GetLocationAfterTrivia( identifierToken ) );
 
 			// The identifier is consumed only after it is known to be valid. An invalid name is
 			// therefore reported at the identifier itself.
@@ -391,7 +391,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 			var qualifier = expressionTree.AnyQualifierToken;
 
 			if(qualifier != null)
-				throw new ConversionException( $"Property '{expressionTree.Identifier.Text}' does not support qualifier '{qualifier.Text}'.", locationTracker.GetLocationAfterTrivia( qualifier ) );
+				throw new ConversionException( string.Format( Errors.UnsupportedQualifier, expressionTree.Identifier.Text, qualifier.Text ), locationTracker.GetLocationAfterTrivia( qualifier ) );
 		}
 
 		/// <summary>
@@ -401,7 +401,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 		private static void CheckAnyQualifier(ComparisonExpression expressionTree, LocationTracker locationTracker, FilterProperty property)
 		{
 			if(expressionTree.AnyQualifierToken == null)
-				throw new ConversionException( $"Property '{property}' can have multiple values and requires a qualifier. E.g. {property} any eq ...", locationTracker.GetLocationAfterTrivia( expressionTree.OperatorToken ) );
+				throw new ConversionException( string.Format( Errors.MissingAnyQualifier, property ), locationTracker.GetLocationAfterTrivia( expressionTree.OperatorToken ) );
 
 			locationTracker.UpdateLocation( expressionTree.AnyQualifierToken );
 		}
@@ -419,7 +419,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 				return operation;
 			}
 
-			throw new ConversionException( $"Property '{property}' does not support operator '{operatorToken.Text}'.", locationTracker.GetLocationAfterTrivia( operatorToken ) );
+			throw new ConversionException( string.Format( Errors.UnsupportedOperator, property, operatorToken.Text ), locationTracker.GetLocationAfterTrivia( operatorToken ) );
 		}
 
 		private static StringComparisonOperation ExtractStringComparisonOperation(ComparisonExpression expressionTree, LocationTracker locationTracker, FilterProperty property)
@@ -431,7 +431,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 				return operation;
 			}
 
-			throw new ConversionException( $"Property '{property}' does not support operator '{operatorToken.Text}'.", locationTracker.GetLocationAfterTrivia( operatorToken ) );
+			throw new ConversionException( string.Format( Errors.UnsupportedOperator, property, operatorToken.Text ), locationTracker.GetLocationAfterTrivia( operatorToken ) );
 		}
 
 		private static EqualityOperation ExtractEqualityOperation(ComparisonExpression expressionTree, LocationTracker locationTracker, FilterProperty property)
@@ -443,7 +443,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 				return operation;
 			}
 
-			throw new ConversionException( $"Property '{property}' does not support operator '{operatorToken.Text}'.", locationTracker.GetLocationAfterTrivia( operatorToken ) );
+			throw new ConversionException( string.Format( Errors.UnsupportedOperator, property, operatorToken.Text ), locationTracker.GetLocationAfterTrivia( operatorToken ) );
 		}
 
 		private static AnyEqualityOperation ExtractAnyEqualityOperation(ComparisonExpression expressionTree, LocationTracker locationTracker, FilterProperty property)
@@ -455,7 +455,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 				return operation;
 			}
 
-			throw new ConversionException( $"Property '{property}' does not support operator '{operatorToken.Text}'.", locationTracker.GetLocationAfterTrivia( operatorToken ) );
+			throw new ConversionException( string.Format( Errors.UnsupportedOperator, property, operatorToken.Text ), locationTracker.GetLocationAfterTrivia( operatorToken ) );
 		}
 
 		/// <summary>
@@ -465,7 +465,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 		private static IEnumerable<T> ExtractCompareValues<T>(ValueExpression valueExpression, Func<string, string, Location, T> converter, FilterProperty property, string operatorText, LocationTracker locationTracker)
 		{
 			if(valueExpression is LiteralValueExpression literal)
-				throw new ConversionException( $"Operator '{operatorText}' requires a list of values.", locationTracker.GetLocationAfterTrivia( literal.LiteralToken ) );
+				throw new ConversionException( string.Format( Errors.OperatorRequiresValueLists, operatorText ), locationTracker.GetLocationAfterTrivia( literal.LiteralToken ) );
 
 			if(valueExpression is ListValueExpression list)
 			{
@@ -514,7 +514,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 		private static T ExtractCompareValue<T>(ValueExpression valueExpression, Func<string, string, Location, T> converter, FilterProperty property, string operatorText, LocationTracker locationTracker)
 		{
 			if(valueExpression is ListValueExpression list)
-				throw new ConversionException( $"Operator '{operatorText}' does not support value lists.", locationTracker.GetLocationAfterTrivia( list.LeftToken ) );
+				throw new ConversionException( string.Format( Errors.OperatorDoesNotSupportValueLists, operatorText ), locationTracker.GetLocationAfterTrivia( list.LeftToken ) );
 
 			if(valueExpression is LiteralValueExpression literal)
 			{
@@ -545,12 +545,12 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 		private static Guid ConvertToUuid(string value, string propertyName, Location location)
 		{
 			if(value == null)
-				throw new ConversionException( $"Property '{propertyName}' cannot be null.", location );
+				throw new ConversionException( string.Format( Errors.PropertyCannotHaveNullValues, propertyName ), location );
 
 			if(Guid.TryParse( value, out var uuidValue ))
 				return uuidValue;
 
-			throw new ConversionException( $"Value '{value}' is not a valid uuid. Example value: 'b2a921b4-1457-4652-9c77-6f2f1f96028c'", location );
+			throw new ConversionException( string.Format( Errors.InvalidUuid, value ), location );
 		}
 
 		/// <summary>
@@ -565,7 +565,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 			if(Guid.TryParse( value, out var uuidValue ))
 				return uuidValue;
 
-			throw new ConversionException( $"Value '{value}' is not a valid uuid. Example value: 'b2a921b4-1457-4652-9c77-6f2f1f96028c'", location );
+			throw new ConversionException( string.Format( Errors.InvalidUuid, value ), location );
 		}
 
 		/// <summary>
@@ -575,34 +575,34 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 		private static ReadState ConvertToReadState(string value, string propertyName, Location location)
 		{
 			if(value == null)
-				throw new ConversionException( $"Property '{propertyName}' cannot be null.", location );
+				throw new ConversionException( string.Format( Errors.PropertyCannotHaveNullValues, propertyName ), location );
 
 			if(Enum.TryParse( value, true, out ReadState readState ))
 				return readState;
 
-			throw new ConversionException( $"Value '{value}' is not a valid read state. Valid values: 'read', 'unread'", location );
+			throw new ConversionException( string.Format( Errors.InvalidReadState, value ), location );
 		}
 
 		private static MarkState ConvertToMarkState(string value, string propertyName, Location location)
 		{
 			if(value == null)
-				throw new ConversionException( $"Property '{propertyName}' cannot be null.", location );
+				throw new ConversionException( string.Format( Errors.PropertyCannotHaveNullValues, propertyName ), location );
 
 			if(Enum.TryParse( value, true, out MarkState markState ))
 				return markState;
 
-			throw new ConversionException( $"Value '{value}' is not a valid mark state. Valid values: 'marked', 'unmarked'", location );
+			throw new ConversionException( string.Format( Errors.InvalidMarkState, value ), location );
 		}
 
 		private static ChangeState ConvertToChangeState(string value, string propertyName, Location location)
 		{
 			if(value == null)
-				throw new ConversionException( $"Property '{propertyName}' cannot be null.", location );
+				throw new ConversionException( string.Format( Errors.PropertyCannotHaveNullValues, propertyName ), location );
 
 			if(Enum.TryParse( value, true, out ChangeState changeState ))
 				return changeState;
 
-			throw new ConversionException( $"Value '{value}' is not a valid change state. Valid values: 'changed', 'unchanged'", location );
+			throw new ConversionException( string.Format( Errors.InvalidChangeState, value ), location );
 		}
 
 		/// <summary>
@@ -611,12 +611,12 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 		private static AlarmService.Priority ConvertToPriority(string value, string propertyName, Location location)
 		{
 			if(value == null)
-				throw new ConversionException( $"Property '{propertyName}' cannot be null.", location );
+				throw new ConversionException( string.Format( Errors.PropertyCannotHaveNullValues, propertyName ), location );
 
 			if(Enum.TryParse( value, true, out AlarmService.Priority priority ))
 				return priority;
 
-			throw new ConversionException( $"Value '{value}' is not a valid priority. Valid values: 'low', 'normal', 'high', 'critical'", location );
+			throw new ConversionException( string.Format( Errors.InvalidPriority, value ), location );
 		}
 
 		/// <summary>
@@ -626,7 +626,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 		private DateTimeOffset ConvertToDateTimeOffset(string value, string propertyName, Location location)
 		{
 			if(value == null)
-				throw new ConversionException( $"Property '{propertyName}' cannot be null.", location );
+				throw new ConversionException( string.Format( Errors.PropertyCannotHaveNullValues, propertyName ), location );
 
 			// The invariant culture keeps parsing independent of the machine's locale, so ISO 8601
 			// text such as the example below parses the same everywhere.
@@ -639,7 +639,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 				// '...+07:00' (Local) pass.
 				if(_Settings.EnforceTimezoneSpecifier && ( !System.DateTime.TryParse( value, CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTime ) || dateTime.Kind == DateTimeKind.Unspecified ))
 				{
-					throw new ConversionException( $"Value '{value}' is missing a timezone specifier. Example values: '2008-06-12T18:45:15.0000000+07:00', '2008-06-12T18:45:15.0000000Z'", location );
+					throw new ConversionException( string.Format( Errors.DateTimeMissingTimeZone, value ), location );
 				}
 
 				// The bounds are compared as instants, not as wall-clock text.
@@ -648,13 +648,13 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 				if(result > _Settings.MaxValue ||
 				   result < _Settings.MinValue)
 				{
-					throw new ConversionException( $"Value '{value}' is not within the valid range from '{_Settings.MinValue:O}' to '{_Settings.MaxValue:O}'.", location );
+					throw new ConversionException( string.Format( Errors.DateTimeOutOfRange, value, _Settings.MinValue.ToString( "O" ), _Settings.MaxValue.ToString( "O" ) ), location );
 				}
 
 				return result;
 			}
 
-			throw new ConversionException( $"Value '{value}' is not a valid date and time. Example value: '2008-06-12T18:45:15.0000000+07:00'", location );
+			throw new ConversionException( string.Format( Errors.InvalidDateTime, value ), location );
 		}
 
 		/// <summary>

@@ -151,11 +151,11 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
             if (current.Kind == SyntaxKind.EndOfFileToken)
             {
                 throw new ParserException(
-                    "Unexpected end of input. Expected '(', 'true', 'false' or an identifier.", location);
+                    Errors.UnexpectedEndOfInputInPlaceOfLeafTokens, location);
             }
 
             throw new ParserException(
-                $"Invalid token '{current.Text}'. Expected '(', 'true', 'false' or an identifier.", location);
+                string.Format(Errors.InvalidTokenInPlaceOfLeafTokens, current.Text), location);
         }
 
         private LogicExpression ParseGroupExpression()
@@ -167,9 +167,9 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
                 var location = _LocationTracker.GetLocationAfterTrivia(openParen, 0);
 
                 if (openParen.Kind == SyntaxKind.EndOfFileToken)
-                    throw new ParserException($"Unexpected end of input. Expected '('.", location);
+                    throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfOpenParenToken, location);
 
-                throw new ParserException($"Invalid token '{openParen.Text}'. Expected '('.", location);
+                throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfOpenParenToken, openParen.Text), location);
             }
 
             EatCurrentToken();
@@ -183,9 +183,9 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
                 var location = _LocationTracker.GetLocationAfterTrivia(closeParen, 0);
 
                 if (closeParen.Kind == SyntaxKind.EndOfFileToken)
-                    throw new ParserException($"Unexpected end of input. Expected ')'.", location);
+                    throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfCloseParenToken, location);
 
-                throw new ParserException($"Invalid token '{closeParen.Text}'. Expected ')'.", location);
+                throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfCloseParenToken, closeParen.Text), location);
             }
 
             EatCurrentToken();
@@ -202,9 +202,9 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
                 var location = _LocationTracker.GetLocationAfterTrivia(identifierToken, 0);
 
                 if (identifierToken.Kind == SyntaxKind.EndOfFileToken)
-                    throw new ParserException($"Unexpected end of input. Expected an identifier.", location);
+                    throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfIdentifierToken, location);
 
-                throw new ParserException($"Invalid token '{identifierToken.Text}'. Expected an identifier. ", location);
+                throw new ParserException(string.Format(Errors.InvalidTokenInPlaceOfIdentifierToken, identifierToken.Text), location);
             }
 
             // The identifier must be consumed before peeking, since only one token of lookahead
@@ -227,10 +227,10 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
                 var location = _LocationTracker.GetLocationAfterTrivia(operatorToken, 0);
 
                 if (operatorToken.Kind == SyntaxKind.EndOfFileToken)
-                    throw new ParserException($"Unexpected end of input. Expected 'eq', 'neq', 'gt', 'ge', 'lt', 'le', 'like' or 'in'.", location);
+                    throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfComparison, location);
 
                 throw new ParserException(
-                    $"Invalid token '{operatorToken.Text}'. Expected 'eq', 'neq', 'gt', 'ge', 'lt', 'le', 'like' or 'in'.", location);
+                    string.Format(Errors.InvalidTokenInPlaceOfComparison, operatorToken.Text), location);
             }
 
             EatCurrentToken();
@@ -267,10 +267,10 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
             var location = _LocationTracker.GetLocationAfterTrivia(token, 0);
 
             if (token.Kind == SyntaxKind.EndOfFileToken)
-                throw new ParserException($"Unexpected end of input. Expected a literal value or null.", location);
+                throw new ParserException(Errors.UnexpectedEndOfInputInPlaceOfValue, location);
 
             throw new ParserException(
-                $"Invalid token '{token.Text}'. Expected a literal value or null.", location);
+                string.Format(Errors.InvalidTokenInPlaceOfValue, token.Text), location);
         }
 
         /// <summary>
@@ -286,10 +286,10 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 
                 if (openParen.Kind == SyntaxKind.EndOfFileToken)
                     throw new ParserException(
-                        $"Unexpected end of input. Expected '('.", location);
+                        Errors.UnexpectedEndOfInputInPlaceOfOpenParenToken, location);
 
                 throw new ParserException(
-                    $"Invalid token '{openParen.Text}'. Expected '('.", location);
+                    string.Format(Errors.InvalidTokenInPlaceOfOpenParenToken, openParen.Text), location);
             }
 
             EatCurrentToken();
@@ -325,10 +325,10 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
 
                         if (valueToken.Kind == SyntaxKind.EndOfFileToken)
                             throw new ParserException(
-                                $"Unexpected end of input. Expected a literal value or null.", location);
+                                Errors.UnexpectedEndOfInputInPlaceOfValue, location);
 
                         throw new ParserException(
-                            $"Invalid token '{valueToken.Text}'. Expected a literal value or null.", location);
+                            string.Format(Errors.InvalidTokenInPlaceOfValue, valueToken.Text), location);
                     }
 
                     EatCurrentToken();
@@ -348,19 +348,19 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.Noti
                 {
                     if (closeParen.Kind == SyntaxKind.EndOfFileToken)
                         throw new ParserException(
-                            $"Unexpected end of input. Expected a literal value or ')'.", location);
+                            Errors.UnexpectedEndOfInputInPlaceOfLiteralOrClose, location);
 
                     throw new ParserException(
-                        $"Invalid token '{closeParen.Text}'. Expected a literal value or ')'.", location);
+                        string.Format(Errors.InvalidTokenInPlaceOfLiteralOrClose, closeParen.Text), location);
                 }
                 else
                 {
                     if (closeParen.Kind == SyntaxKind.EndOfFileToken)
                         throw new ParserException(
-                            $"Unexpected end of input. Expected ',' or ')'.", location);
+                            Errors.UnexpectedEndOfInputInPlaceOfCommaOrClose, location);
 
                     throw new ParserException(
-                        $"Invalid token '{closeParen.Text}'. Expected ',' or ')'.", location);
+                        string.Format(Errors.InvalidTokenInPlaceOfCommaOrClose, closeParen.Text), location);
                 }
             }
 
