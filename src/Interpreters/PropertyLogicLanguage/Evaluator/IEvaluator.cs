@@ -1,15 +1,15 @@
 namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Interpreters.PropertyLogicLanguage.Evaluator
 {
-  /// <summary>
-  /// The evaluator is responsible for assembling the syntax tree, validating tokens and evaluating expressions.
-  /// </summary>
   using System;
 
   /// <summary>
+  /// The evaluator is responsible for assembling the syntax tree, validating tokens and evaluating expressions.
+  /// </summary>
+  /// <remarks>
   /// Implementations report failure by throwing rather than by returning false, so a false result
   /// always means the expression evaluated to the boolean false. A non-boolean result is an error,
   /// and a parse failure surfaces as ArgumentException.
-  /// </summary>
+  /// </remarks>
   public interface IEvaluator
   {
     /// <summary>
