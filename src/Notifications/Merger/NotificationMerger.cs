@@ -43,7 +43,7 @@ namespace Zenlelio.WELVIREL.PiWeb.Common.Domain.Immutable.Core.Notifications.Mer
                 localList != null &&
                 !SetCompareUtils.SetEquals(baseList, localList, _PropertyComparer))
             {
-                throw new InvalidOperationException($"Unable to merge notifications. Local list of property values differs from base list which is unexpected.");
+                throw new InvalidOperationException("Unable to merge notifications. Local list of property values differs from base list which is unexpected.");
             }
         }
 
